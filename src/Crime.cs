@@ -283,13 +283,12 @@ namespace LD32
 
         public void Draw(SpriteBatch spriteBatch)
         {
-            // SpriteBatch takes the int angle as radians, so rotation_body_angle 1 turns the
-            // sprite about 57 degrees. The origin (257, 257) puts that texel on
-            // center_Area_victim, so the rotation happens around the victim centre.
-            spriteBatch.Draw(sprite_Body, center_Area_victim, null, Color.White, rotation_body_angle, new Vector2(256f + 1f, 256f + 1f), 1f, SpriteEffects.None, 1f);
+            // The angles are in degrees and SpriteBatch takes radians. The origin (257, 257) puts
+            // that texel on center_Area_victim, so the rotation happens around the victim centre.
+            spriteBatch.Draw(sprite_Body, center_Area_victim, null, Color.White, MathHelper.ToRadians(rotation_body_angle), new Vector2(256f + 1f, 256f + 1f), 1f, SpriteEffects.None, 1f);
             // The wound uses the same position and origin as the body, so with equal angles it
             // stays lined up with the body. The Color.Red tint multiplies the texture's colours.
-            spriteBatch.Draw(sprite_wound, center_Area_victim, null, Color.Red, rotation_wound_angle, new Vector2(256f + 1f, 256f + 1f), 1f, SpriteEffects.None, 1f);
+            spriteBatch.Draw(sprite_wound, center_Area_victim, null, Color.Red, MathHelper.ToRadians(rotation_wound_angle), new Vector2(256f + 1f, 256f + 1f), 1f, SpriteEffects.None, 1f);
 
             // The answers are drawn after the body and wound in the same batch.
             ANSWER[0].Draw(spriteBatch);

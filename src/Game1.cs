@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -156,8 +155,6 @@ namespace LD32
                     if (SCENE[v].answers[g] == 0)
                     {
                         SCENE[v].ANSWER[g].name = "A";
-                        // choosen_answer_sprite is indexed only by g, so later scenes overwrite
-                        // earlier ones. After this loop it holds the last scene's paths.
                         choosen_answer_sprite[g] = "Crime Scene/answerA";
                     }
                     else if (SCENE[v].answers[g] == 1)
@@ -426,7 +423,7 @@ namespace LD32
                 SCENE[v].SpritesForCrime(Content, choosen_body_sprite[v], choosen_wound_sprite[v]);
                 for (int g = 0; g < 3; g++)
                 {
-                    SCENE[v].ANSWER[g].SpritesForAnswer(Content, choosen_answer_sprite[g]);
+                    SCENE[v].ANSWER[g].SpritesForAnswer(Content, "Crime Scene/answer" + SCENE[v].ANSWER[g].name);
                 }
             }
             TEXT.FontForStats(Content, "timer", "endtimer", "answerresult", "instructions", "Crime Scene/1px_area", "Crime Scene/robot_01", "fired");
