@@ -73,7 +73,7 @@ namespace LD32
                 }
                 else
                 {
-                    choosen_body_sprite[v] = "Crime Scene/bodyA";
+                    choosen_body_sprite[v] = "Crime Scene/bodyB";
                 }
             }
             for (int v = 0; v < SCENE.Length; v++)
@@ -124,6 +124,10 @@ namespace LD32
                 else if (choosen_color_body[v] == 10)
                 {
                     SCENE[v].color_body = Color.DarkGreen;
+                }
+                else if (choosen_color_body[v] == 11)
+                {
+                    SCENE[v].color_body = Color.DarkOrange;
                 }
                 else if (choosen_color_body[v] == 12)
                 {

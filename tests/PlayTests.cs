@@ -2,14 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace LD32.Tests
 {
     /// <summary>
-    /// Each test runs the built game as a process on the display in DISPLAY (Xvfb with openbox,
-    /// as .ci/run starts them), drives it with xdotool and reads its stdout and the screen.
+    /// Each test runs the built game on the display in DISPLAY (Xvfb with openbox, as .ci/run
+    /// starts them); most run it as a process, drive it with xdotool and read its stdout and the
+    /// screen.
     /// </summary>
     public class PlayTests
     {
@@ -61,6 +64,21 @@ namespace LD32.Tests
 
                 Click(545, 640);
                 Assert.Equal(2, game.Lines.Count);
+            }
+        }
+
+        [Fact]
+        public void EachSceneGetsABodyColourAndLoadsItsOwnAnswerImages()
+        {
+            using (Game1 game = new Game1())
+            {
+                game.RunOneFrame();
+                Crime[] scenes = (Crime[])typeof(Game1).GetField("SCENE", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+                foreach (Crime scene in scenes)
+                {
+                    Assert.NotEqual(default(Color), scene.color_body);
+                    Assert.All(scene.ANSWER, answer => Assert.Equal("Crime Scene/answer" + answer.name, answer.sprite_answer.Name));
+                }
             }
         }
 
