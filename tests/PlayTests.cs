@@ -56,14 +56,14 @@ namespace LD32.Tests
 
                 byte[] investigated = Screen(958, 440, 340, 28), solved = Screen(958, 500, 340, 28), unsolved = Screen(958, 530, 340, 28);
                 Click(545, 640);
-                string line = Assert.Single(game.Lines);
+                string line = Assert.Single(game.WaitForLines(1));
                 Assert.Contains(line, new[] { "v", "f" });
                 Assert.NotEqual(investigated, Screen(958, 440, 340, 28));
                 Assert.Equal(line == "v", !solved.AsSpan().SequenceEqual(Screen(958, 500, 340, 28)));
                 Assert.Equal(line == "f", !unsolved.AsSpan().SequenceEqual(Screen(958, 530, 340, 28)));
 
                 Click(545, 640);
-                Assert.Equal(2, game.Lines.Count);
+                Assert.Equal(2, game.WaitForLines(2).Count);
             }
         }
 
@@ -202,6 +202,19 @@ namespace LD32.Tests
             public List<string> Lines
             {
                 get { lock (lines) return new List<string>(lines); }
+            }
+
+            /// <summary>
+            /// Under Xvfb the line for a judged click sometimes comes in after Click's 250 ms
+            /// pause, so this waits up to two seconds for the given number of lines.
+            /// </summary>
+            public List<string> WaitForLines(int count)
+            {
+                for (int wait = 0; wait < 20 && Lines.Count < count; wait++)
+                {
+                    Thread.Sleep(100);
+                }
+                return Lines;
             }
 
             /// <summary>
